@@ -201,7 +201,7 @@ public class costumerscript : MonoBehaviour {
 	/// </summary>
 	public void  getorder () {
 		if (right_to_get) {
-			gamescore.score+=100;
+			gamescore.a+=100;
 			// Toggling enabled makes sources set to play on awake start again.
 			GameObject.Find("4").GetComponent<AudioSource>().enabled=false;
 			GameObject.Find("4").GetComponent<AudioSource>().enabled=true;
@@ -224,7 +224,7 @@ public class costumerscript : MonoBehaviour {
 			GetComponent<BoxCollider>().enabled=false;
 		}
 		else{
-			gamescore.score-=20;
+			gamescore.a-=20;
 		}
 	}
 	// Update is called once per frame
@@ -275,7 +275,7 @@ public class costumerscript : MonoBehaviour {
 						Destroy (instancedPrefab);
 						if (destroyobj == true) {
 								gamescore.lives--;
-								gamescore.score -= 100;
+								gamescore.a -= 100;
 								destroyobj = false;
 								if(haveaorder==true){
 									// Clears this slot and the last slot, then renumbers.
@@ -326,7 +326,7 @@ public class costumerscript : MonoBehaviour {
 								complaintime = Time.time;
 								instanttime = Time.time;
 								instancedPrefab = Instantiate (shekayat, new Vector2 (transform.position.x, transform.position.y + offset), transform.rotation) as GameObject;
-								gamescore.score -= 20;
+								gamescore.a -= 20;
 					if(instanrotate){
 						instancedPrefab.transform.Rotate(0,180,0);
 					}

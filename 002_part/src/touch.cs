@@ -252,8 +252,8 @@ public class touch : MonoBehaviour
 						albalo.GetComponentInChildren<GUIText>().enabled = false;	
 						blobery.GetComponentInChildren<GUIText>().enabled = false;		
 						holo.GetComponentInChildren<GUIText>().enabled = false;
-					}else if(hit.collider.gameObject.name == "kharid" && scores.score >= 500){
-						scores.score -= 400;
+					}else if(hit.collider.gameObject.name == "kharid" && scores.a >= 500){
+						scores.a -= 400;
 						amountobj= GameObject.FindGameObjectsWithTag("amount");
 						for(int i=0; i < amountobj.Length ; i++){
 						amountobj[i].GetComponent<tanbacooamount>().enabled = true;
@@ -568,9 +568,9 @@ public class touch : MonoBehaviour
 													sort();
 											
 										}else if(lastdrag.gameObject.name != "dosib" && lastdrag.gameObject.name != "zoghal"){
-												scores.score -=20;
+												scores.a -=20;
 										}
-										}if(moreorless.flavororder[0].name == "dosibalbalo"){
+										}else if(moreorless.flavororder[0].name == "dosibalbalo"){
 											if(lastdrag.gameObject.name == "dosib" &&  lastdrag.gameObject.GetComponentInChildren<tanbacooamount>().amount>0){
 												anim.SetBool("totanbacoo" , true);
 												lastdrag.transform.position = startposdrag;
@@ -597,9 +597,9 @@ public class touch : MonoBehaviour
 													sort();
 											
 										}else if(lastdrag.gameObject.name != "dosib" && lastdrag.gameObject.name != "albalo" && lastdrag.gameObject.name != "zoghal"){
-												scores.score -=20;
+												scores.a -=20;
 										}
-										}if(moreorless.flavororder[0].name == "holonana"){
+										}else if(moreorless.flavororder[0].name == "holonana"){
 											if(lastdrag.gameObject.name == "holo" &&  lastdrag.gameObject.GetComponentInChildren<tanbacooamount>().amount>0){
 												anim.SetBool("totanbacoo" , true);
 												lastdrag.transform.position = startposdrag;
@@ -626,9 +626,9 @@ public class touch : MonoBehaviour
 													sort();
 											
 										}else if(lastdrag.gameObject.name != "holo" && lastdrag.gameObject.name != "nana" && lastdrag.gameObject.name != "zoghal"){
-												scores.score -=20;
+												scores.a -=20;
 										}
-										}if(moreorless.flavororder[0].name == "limonana"){
+										}else if(moreorless.flavororder[0].name == "limonana"){
 											if(lastdrag.gameObject.name == "limo" &&  lastdrag.gameObject.GetComponentInChildren<tanbacooamount>().amount>0){
 												anim.SetBool("totanbacoo" , true);
 												lastdrag.transform.position = startposdrag;
@@ -655,9 +655,9 @@ public class touch : MonoBehaviour
 													sort();
 											
 										}else if(lastdrag.gameObject.name != "limo" && lastdrag.gameObject.name != "nana" && lastdrag.gameObject.name != "zoghal"){
-												scores.score -=20;
+												scores.a -=20;
 										}
-										}if(moreorless.flavororder[0].name == "adams"){
+										}else if(moreorless.flavororder[0].name == "adams"){
 											if(lastdrag.gameObject.name == "adams" &&  lastdrag.gameObject.GetComponentInChildren<tanbacooamount>().amount>0){
 												anim.SetBool("totanbacoo" , true);
 												lastdrag.transform.position = startposdrag;
@@ -679,9 +679,9 @@ public class touch : MonoBehaviour
 													sort();
 											
 										}else if(lastdrag.gameObject.name != "adams" && lastdrag.gameObject.name != "zoghal"){
-												scores.score -=20;
+												scores.a -=20;
 										}
-										}if(moreorless.flavororder[0].name == "blobery"){
+										}else if(moreorless.flavororder[0].name == "blobery"){
 											if(lastdrag.gameObject.name == "blobery" &&  lastdrag.gameObject.GetComponentInChildren<tanbacooamount>().amount>0){
 												anim.SetBool("totanbacoo" , true);
 												lastdrag.transform.position = startposdrag;
@@ -703,9 +703,9 @@ public class touch : MonoBehaviour
 													sort();
 											
 										}else if(lastdrag.gameObject.name != "blobery" && lastdrag.gameObject.name != "zoghal"){
-												scores.score -=20;
+												scores.a -=20;
 										}
-										}if(moreorless.flavororder[0].name == "porteghalnana"){
+										}else if(moreorless.flavororder[0].name == "porteghalnana"){
 											// This recipe neither checks nor uses stock and never
 											// charges for wrong items. Coal is also accepted in
 											// any order.
