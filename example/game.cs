@@ -109,16 +109,20 @@ public static class game {
 		engine.frame ();
 		Input.touches = new Touch[0];
 	}
+	static bool seen (Vector3 at) {
+		Vector3 p = Camera.main.WorldToScreenPoint (at);
+		return p.x >= 0 && p.y >= 0 && p.x <= Screen.width && p.y <= Screen.height;
+	}
 	static float number (string s) { return float.Parse (s, CultureInfo.InvariantCulture); }
 
 	public static void run (string line) {
 		string[] w = line.Split (' ', StringSplitOptions.RemoveEmptyEntries);
 		if (w.Length > 1 && (w[0] == "tap" || w[0] == "drag")) {
-			// tap X Y is a world point; tap NAME and drag NAME X Y start on the object.
-			Vector3 from = w.Length == 3 ? new Vector3 (number (w[1]), number (w[2]), 0) : GameObject.Find (w[1]).transform.position;
+			// tap X Y is a world point; tap NAME and drag NAME X Y start on an object of that name in view.
+			GameObject named = engine.scene.FirstOrDefault (g => g.name == w[1] && seen (g.transform.position));
+			Vector3 from = w.Length == 3 ? new Vector3 (number (w[1]), number (w[2]), 0) : named == null ? Vector3.left : named.transform.position;
 			Vector3 to = w.Length == 4 ? new Vector3 (number (w[2]), number (w[3]), 0) : from;
-			Vector3 seen = Camera.main.WorldToScreenPoint (from);
-			if (seen.x < 0 || seen.y < 0 || seen.x > Screen.width || seen.y > Screen.height) {
+			if (w.Length != 3 && named == null || !seen (from)) {
 				Console.WriteLine ("not on the screen: " + w[1]);
 				return;
 			}

@@ -22,9 +22,9 @@ public class jobs : play {
 		Assert.Equal (-9.174519f, Camera.main.transform.position.y);
 		run ("tap back", "tap amozesh");
 		Assert.Equal (-38.53971f, Camera.main.transform.position.x);
-		run ("tap -38.53971 -2.4", "tap shoro");
+		run ("tap back", "tap shoro");
 		Assert.Equal (9.565619f, Camera.main.transform.position.y);
-		run ("tap -21.6363 7.2", "wait 1");
+		run ("tap back", "wait 1");
 		Assert.Equal (new[] { -21.6363f, 0 }, new[] { Camera.main.transform.position.x, Camera.main.transform.position.y });
 		Assert.Equal (0, Time.timeScale);
 		Assert.Equal (0, Time.time);
