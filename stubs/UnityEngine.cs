@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine), which no registry serves and which is not rebuilt: the
 // members the scripts call, doing the engine's work plainly, and the class engine, through which a
-// host builds a scene and runs its frames. No hierarchy: an object is its own only child.
+// host builds a scene and runs its frames. No hierarchy: GetComponentInChildren looks at the object itself.
 using System;
 using System.Collections.Generic;
 using System.Linq;
