@@ -119,13 +119,13 @@ public static class game {
 		string[] w = line.Split (' ', StringSplitOptions.RemoveEmptyEntries);
 		if (w.Length > 1 && (w[0] == "tap" || w[0] == "drag")) {
 			// tap X Y is a world point; tap NAME and drag NAME X Y start on an object of that name in view.
-			GameObject named = engine.scene.FirstOrDefault (g => g.name == w[1] && seen (g.transform.position));
-			Vector3 from = w.Length == 3 ? new Vector3 (number (w[1]), number (w[2]), 0) : named == null ? Vector3.left : named.transform.position;
-			Vector3 to = w.Length == 4 ? new Vector3 (number (w[2]), number (w[3]), 0) : from;
-			if (w.Length != 3 && named == null || !seen (from)) {
+			Vector3[] shown = (w.Length == 3 ? new[] { new Vector3 (number (w[1]), number (w[2]), 0) } : engine.scene.Where (g => g.name == w[1]).Select (g => g.transform.position)).Where (seen).ToArray ();
+			if (shown.Length == 0) {
 				Console.WriteLine ("not on the screen: " + w[1]);
 				return;
 			}
+			Vector3 from = shown[0];
+			Vector3 to = w.Length == 4 ? new Vector3 (number (w[2]), number (w[3]), 0) : from;
 			finger (TouchPhase.Began, from);
 			// Small steps, so that the dragged object stays under the finger.
 			int steps = w[0] == "drag" ? (int)(Math.Sqrt ((to.x - from.x) * (to.x - from.x) + (to.y - from.y) * (to.y - from.y)) / 0.2f) + 1 : 0;
