@@ -202,7 +202,9 @@ public class jobs : play {
 	public void j16_stock_counters () {
 		Screen.width = 700;
 		run ("tap start-on");
-		Assert.Equal ("5", find<GUIText> ("nana").text);
+		scores.a = 500;
+		run ("tap kharid");
+		Assert.Equal ("10", find<GUIText> ("nana").text);
 		Assert.Equal (20, find<GUIText> ("nana").fontSize);
 	}
 

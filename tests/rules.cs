@@ -47,7 +47,7 @@ public class rules : play {
 	}
 
 	[Fact]
-	public void serving_a_customer_not_due_costs_20 () {
+	public void a_finished_recipe_moves_the_next_order_to_the_head_and_serving_it_first_costs_20 () {
 		run ("tap start-on");
 		until (23);
 		GameObject due = customers[0], other = customers[1];
@@ -56,6 +56,8 @@ public class rules : play {
 		Assert.Equal (2, panel.orderposition);
 		tokitchen ();
 		prepare ();
+		Assert.Equal (0, other.GetComponent<costumerscript> ().positionorder);
+		Assert.Equal (panel.allflavor[other.GetComponent<costumerscript> ().currentorder], panel.flavororder[0]);
 		visit (other);
 		Assert.Equal (-20, scores.a);
 		Assert.True (keeper.haveghelyan);
