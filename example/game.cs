@@ -104,7 +104,7 @@ public static class game {
 	}
 
 	// One frame with the finger at a world point, as the camera sees it.
-	static void finger (TouchPhase phase, Vector3 at) {
+	public static void finger (TouchPhase phase, Vector3 at) {
 		Input.touches = new[] { new Touch { phase = phase, position = Camera.main.WorldToScreenPoint (at) } };
 		engine.frame ();
 		Input.touches = new Touch[0];

@@ -4,8 +4,6 @@ using Xunit;
 
 // The rules, branches and error paths that the jobs rest on.
 public class rules : play {
-	static Touch finger (TouchPhase phase, Vector3 at) { return new Touch { phase = phase, position = Camera.main.WorldToScreenPoint (at) }; }
-
 	[Fact]
 	public void prep_takes_only_the_right_stock_inside_the_area () {
 		run ("tap start-on");
@@ -15,11 +13,9 @@ public class rules : play {
 		string wrong = new[] { "dosib", "holo", "adams" }.First (s => !recipe.Contains (s));
 		Vector3 home = GameObject.Find (right).transform.position;
 
-		Input.touches = new[] { finger (TouchPhase.Moved, home) };
-		engine.frame ();
+		game.finger (TouchPhase.Moved, home);
 		Assert.True (find<SpriteRenderer> ("border").enabled);
-		Input.touches = new[] { finger (TouchPhase.Ended, home) };
-		engine.frame ();
+		game.finger (TouchPhase.Ended, home);
 		Assert.False (find<SpriteRenderer> ("border").enabled);
 
 		run ("drag " + wrong + " 0.2 -0.56");
