@@ -185,8 +185,10 @@ public class jobs : play {
 		until (123);
 		Assert.Equal (74.29632f, Camera.main.transform.position.x);
 		Assert.True (on ("bakht"));
-		// The place sounds come back on in the same frame: the play branch runs after it.
-		Assert.False (on ("Kitchen_Location"));
+		Assert.False (on ("Kitchen_Location") || on ("sar1") || on ("Income_Location") || on ("2"));
+		until (150);
+		Assert.Equal (-1, scores.lives);
+		Assert.False (on ("sar1"));
 	}
 
 	[Fact]

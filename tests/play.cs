@@ -38,6 +38,13 @@ public class play {
 	public static void visit (GameObject customer) {
 		run ("tap righttoloc1", "wait 0.3", tap (customer), "wait 2");
 	}
+	// The first customer's order, due first, then the box customer's, both taken at place 1.
+	public static void twoorders () {
+		run ("tap start-on");
+		until (23);
+		visit (customers[0]);
+		run (tap (customers[1]), "wait 2");
+	}
 	public static void tokitchen () {
 		run ("tap lefttofitchen", "wait 0.3", "tap 0 -2.5", "wait 2");
 	}

@@ -44,11 +44,8 @@ public class rules : play {
 
 	[Fact]
 	public void a_finished_recipe_moves_the_next_order_to_the_head_and_serving_it_first_costs_20 () {
-		run ("tap start-on");
-		until (23);
+		twoorders ();
 		GameObject due = customers[0], other = customers[1];
-		visit (due);
-		run (tap (other), "wait 2");
 		Assert.Equal (2, panel.orderposition);
 		tokitchen ();
 		prepare ();
@@ -59,6 +56,22 @@ public class rules : play {
 		Assert.True (keeper.haveghelyan);
 		run (tap (due), "wait 2");
 		Assert.Equal (80, scores.a);
+	}
+
+	[Fact]
+	public void a_second_adams_order_takes_adams_stock_again () {
+		twoorders ();
+		GameObject due = customers[0], other = customers[1];
+		due.GetComponent<costumerscript> ().currentorder = other.GetComponent<costumerscript> ().currentorder = 4;
+		tokitchen ();
+		prepare ();
+		visit (due);
+		tokitchen ();
+		run ("drag zoghal 0.2 -0.56");
+		Assert.False (keeper.haveghelyan);
+		prepare ();
+		Assert.True (keeper.haveghelyan);
+		Assert.Equal (3, find<tanbacooamount> ("adams").amount);
 	}
 
 	[Fact]

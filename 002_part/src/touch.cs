@@ -100,7 +100,8 @@ public class touch : MonoBehaviour
 	
 	void Update () {
 		// Game over runs every frame while lives is 0. It moves the camera to the end screen and
-		// mutes all in-game sources. The freez branch below still runs in the same frame.
+		// mutes all in-game sources. The freez branch below still runs in the same frame, but
+		// leaves the sources muted once no lives remain.
 		if(scores.lives == 0){
 					Camera.main.transform.position = new Vector3(74.29632f , 0, -10);
 			GameObject.Find("bakht").GetComponent<AudioSource>().enabled = true;
@@ -185,7 +186,7 @@ public class touch : MonoBehaviour
 			}
 			else{
 				// x below 1 is the kitchen view. Stock counters are shown only there, and the next
-				// block chooses the audio by the same x threshold.
+				// block chooses the audio by the same x threshold while lives remain.
 				if(cameraa.transform.position.x < 1){
 					amountobj= GameObject.FindGameObjectsWithTag("amount");
 						for(int i=0; i < amountobj.Length ; i++){
@@ -199,7 +200,7 @@ public class touch : MonoBehaviour
 							amountobj[i].GetComponent<GUIText>().enabled = false;
 						}
 					}
-					if(cameraa.transform.position.x > 1){
+					if(cameraa.transform.position.x > 1 && scores.lives > 0){
 						audios = GameObject.Find("Kitchen_Location").GetComponents<AudioSource>();
 							for (int i = 0; i < audios.Length; i++){
 								audios[i].enabled = false;
@@ -213,7 +214,7 @@ public class touch : MonoBehaviour
 							GameObject.Find("sar5").GetComponent<AudioSource>().enabled = true;
 							GameObject.Find("sar6").GetComponent<AudioSource>().enabled = true;
 							GameObject.Find("2").GetComponent<AudioSource>().enabled = true;
-					}else{
+					}else if(cameraa.transform.position.x <= 1){
 						audios = GameObject.Find("Kitchen_Location").GetComponents<AudioSource>();
 							for (int i = 0; i < audios.Length; i++){
 								audios[i].enabled = true;
@@ -669,6 +670,7 @@ public class touch : MonoBehaviour
 											}if(adamsdrag && zoghaldrag){
 												anim.SetBool("idelghelyan" , true);
 												haveghelyan = true;
+												adamsdrag = false;
 												dosibdrag = false;
 												albalodrag = false;
 												bloberydrag = false;
