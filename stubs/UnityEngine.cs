@@ -85,7 +85,6 @@ public class Component : Object {
 	public Transform transform { get { return gameObject.transform; } }
 	public GUIText guiText { get { return GetComponent<GUIText> (); } }
 	public T GetComponent<T> () { return gameObject.GetComponent<T> (); }
-	public Component GetComponent (Type type) { return gameObject.components.FirstOrDefault (type.IsInstanceOfType); }
 
 	internal Component copy (GameObject to) {
 		Component c = (Component)MemberwiseClone ();

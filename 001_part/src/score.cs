@@ -23,38 +23,38 @@ public class score : MonoBehaviour
             // had.
             if (Screen.width <= 1300 && Screen.width >= 1000)
             {
-                (GetComponent(typeof(GUIText)) as GUIText).guiText.fontSize = 25;
+                guiText.fontSize = 25;
             }
             if (Screen.width < 1000 && Screen.width >= 800)
             {
-                (GetComponent(typeof(GUIText)) as GUIText).guiText.fontSize = 22;
+                guiText.fontSize = 22;
             }
             if (Screen.width < 800 && Screen.width >= 670)
             {
-                (GetComponent(typeof(GUIText)) as GUIText).guiText.fontSize = 20;
+                guiText.fontSize = 20;
             }
             if (Screen.width < 670 && Screen.width >= 600)
             {
-                (GetComponent(typeof(GUIText)) as GUIText).guiText.fontSize = 18;
+                guiText.fontSize = 18;
             }
             if (Screen.width < 600 && Screen.width >= 400)
             {
-                (GetComponent(typeof(GUIText)) as GUIText).guiText.fontSize = 15;
+                guiText.fontSize = 15;
             }
             if (Screen.width < 400 && Screen.width >= 250)
             {
-                (GetComponent(typeof(GUIText)) as GUIText).guiText.fontSize = 10;
+                guiText.fontSize = 10;
             }
             if (Screen.width < 250 && Screen.width >= 150)
             {
-                (GetComponent(typeof(GUIText)) as GUIText).guiText.fontSize = 8;
+                guiText.fontSize = 8;
             }
             if (Screen.width < 150)
             {
-                (GetComponent(typeof(GUIText)) as GUIText).guiText.fontSize = 5;
+                guiText.fontSize = 5;
             }
             textTime = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("score : ", a), " lives : "), lives);
-            ((GUIText)GetComponent(typeof(GUIText))).text = textTime;
+            guiText.text = textTime;
         }
         // This runs after the first block and overwrites its font size and text, so any score from
         // 0 to 9 ends up shown as a fixed 0. For example, with a = 7, lives = 3 and width 900, the
@@ -64,40 +64,40 @@ public class score : MonoBehaviour
         {
             if (Screen.width <= 1300 && Screen.width >= 1000)
             {
-                (GetComponent(typeof(GUIText)) as GUIText).guiText.fontSize = 20;
+                guiText.fontSize = 20;
             }
             if (Screen.width < 1000 && Screen.width >= 800)
             {
-                (GetComponent(typeof(GUIText)) as GUIText).guiText.fontSize = 17;
+                guiText.fontSize = 17;
             }
             if (Screen.width < 800 && Screen.width >= 670)
             {
-                (GetComponent(typeof(GUIText)) as GUIText).guiText.fontSize = 14;
+                guiText.fontSize = 14;
             }
             if (Screen.width < 670 && Screen.width >= 600)
             {
-                (GetComponent(typeof(GUIText)) as GUIText).guiText.fontSize = 12;
+                guiText.fontSize = 12;
             }
             if (Screen.width < 600 && Screen.width >= 400)
             {
-                (GetComponent(typeof(GUIText)) as GUIText).guiText.fontSize = 10;
+                guiText.fontSize = 10;
             }
             if (Screen.width < 400 && Screen.width >= 250)
             {
-                (GetComponent(typeof(GUIText)) as GUIText).guiText.fontSize = 7;
+                guiText.fontSize = 7;
             }
             if (Screen.width < 250 && Screen.width >= 150)
             {
-                (GetComponent(typeof(GUIText)) as GUIText).guiText.fontSize = 5;
+                guiText.fontSize = 5;
             }
             if (Screen.width < 150)
             {
-                (GetComponent(typeof(GUIText)) as GUIText).guiText.fontSize = 2;
+                guiText.fontSize = 2;
             }
             // The two joined pieces give a double space before "lives", as in "score : 0  lives :
             // 3".
             textTime = RuntimeServices.op_Addition(RuntimeServices.op_Addition("score : 0 ", " lives : "), lives);
-            ((GUIText)GetComponent(typeof(GUIText))).text = textTime;
+            guiText.text = textTime;
         }
     }
 }

@@ -19,38 +19,38 @@ public class tanbacooamount : MonoBehaviour
             // Widths above 1300 match no range, so the font size stays as it was.
             if (Screen.width <= 1300 && Screen.width >= 1000)
             {
-                (GetComponent(typeof(GUIText)) as GUIText).guiText.fontSize = 25;
+                guiText.fontSize = 25;
             }
             if (Screen.width < 1000 && Screen.width >= 800)
             {
-                (GetComponent(typeof(GUIText)) as GUIText).guiText.fontSize = 22;
+                guiText.fontSize = 22;
             }
             if (Screen.width < 800 && Screen.width >= 670)
             {
-                (GetComponent(typeof(GUIText)) as GUIText).guiText.fontSize = 20;
+                guiText.fontSize = 20;
             }
             if (Screen.width < 670 && Screen.width >= 600)
             {
-                (GetComponent(typeof(GUIText)) as GUIText).guiText.fontSize = 18;
+                guiText.fontSize = 18;
             }
             if (Screen.width < 600 && Screen.width >= 400)
             {
-                (GetComponent(typeof(GUIText)) as GUIText).guiText.fontSize = 15;
+                guiText.fontSize = 15;
             }
             if (Screen.width < 400 && Screen.width >= 250)
             {
-                (GetComponent(typeof(GUIText)) as GUIText).guiText.fontSize = 10;
+                guiText.fontSize = 10;
             }
             if (Screen.width < 250 && Screen.width >= 150)
             {
-                (GetComponent(typeof(GUIText)) as GUIText).guiText.fontSize = 8;
+                guiText.fontSize = 8;
             }
             if (Screen.width < 150)
             {
-                (GetComponent(typeof(GUIText)) as GUIText).guiText.fontSize = 5;
+                guiText.fontSize = 5;
             }
             textTime = amount.ToString();
-            ((GUIText)GetComponent(typeof(GUIText))).text = textTime;
+            guiText.text = textTime;
         }
     }
 }
