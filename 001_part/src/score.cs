@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Shows the score and lives in the GUIText on this object every frame, with the font size picked
@@ -53,7 +52,7 @@ public class score : MonoBehaviour
             {
                 guiText.fontSize = 5;
             }
-            textTime = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("score : ", a), " lives : "), lives);
+            textTime = "score : " + a + " lives : " + lives;
             guiText.text = textTime;
         }
         // This runs after the first block and overwrites its font size and text, so any score from
@@ -96,7 +95,7 @@ public class score : MonoBehaviour
             }
             // The two joined pieces give a double space before "lives", as in "score : 0  lives :
             // 3".
-            textTime = RuntimeServices.op_Addition(RuntimeServices.op_Addition("score : 0 ", " lives : "), lives);
+            textTime = "score : 0 " + " lives : " + lives;
             guiText.text = textTime;
         }
     }
