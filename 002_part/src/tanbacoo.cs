@@ -32,10 +32,10 @@ public class tanbacoo : MonoBehaviour {
 	void  OnGUI () {
 
 		// The layout is authored for 650 by 500 and scaled to the screen.
-		float vertical = Screen.width / 650f;
-		float horizontal = Screen.height / 500f;
+		float horizontal = Screen.width / 650f;
+		float vertical = Screen.height / 500f;
 
-		GUIUtility.ScaleAroundPivot (new Vector2 (vertical, horizontal), Vector2.zero);
+		GUIUtility.ScaleAroundPivot (new Vector2 (horizontal, vertical), Vector2.zero);
 		for (int a=0; a<5; a++) {
 			if(flavororder[a]!=null){
 				GUI.Box(new Rect(145,50+a*45,flavororder[a].width-120,flavororder[a].height-19),flavororder[a]);
