@@ -28,7 +28,7 @@ public class touch : MonoBehaviour
 	private GameObject adams;
 	public  GameObject zoghal;
 	private GameObject limo;
-	private GameObject  nan;
+	private GameObject  nana;
 	private GameObject holo;
 	private GameObject  morebox;
 	private GameObject  player;
@@ -87,7 +87,7 @@ public class touch : MonoBehaviour
 		adams = GameObject.Find("adams");
 		zoghal = GameObject.Find("zoghal");
 		holo = GameObject.Find("holo");
-		nan = GameObject.Find("nana");
+		nana = GameObject.Find("nana");
 		limo = GameObject.Find("limo");
 		blobery = GameObject.Find("blobery");
 		player = GameObject.Find("charactor");
@@ -248,7 +248,7 @@ public class touch : MonoBehaviour
 						Time.timeScale = 0;
 						limo.GetComponentInChildren<GUIText>().enabled =false;
 						adams.GetComponentInChildren<GUIText>().enabled = false;
-						nan.GetComponentInChildren<GUIText>().enabled =false;	
+						nana.GetComponentInChildren<GUIText>().enabled =false;	
 						dosib.GetComponentInChildren<GUIText>().enabled =false;
 						albalo.GetComponentInChildren<GUIText>().enabled = false;	
 						blobery.GetComponentInChildren<GUIText>().enabled = false;		
@@ -393,7 +393,7 @@ public class touch : MonoBehaviour
 						adams.collider.enabled = false;
 						zoghal.collider.enabled = false;
 						limo.collider.enabled = false;
-						nan.collider.enabled = false;
+						nana.collider.enabled = false;
 						holo.collider.enabled = false;
 						morebox.collider.enabled = false;
 						// Records the item's home position only on the first Moved frame of a
@@ -413,7 +413,7 @@ public class touch : MonoBehaviour
 						adams.collider.enabled = false;
 						zoghal.collider.enabled = false;
 						limo.collider.enabled = false;
-						nan.collider.enabled = false;
+						nana.collider.enabled = false;
 						holo.collider.enabled = false;
 						morebox.collider.enabled = false;
 						if(firstdrag){
@@ -430,7 +430,7 @@ public class touch : MonoBehaviour
 						adams.collider.enabled = false;
 						zoghal.collider.enabled = false;
 						limo.collider.enabled = false;
-						nan.collider.enabled = false;
+						nana.collider.enabled = false;
 						holo.collider.enabled = false;
 						morebox.collider.enabled = false;
 						if(firstdrag){
@@ -447,7 +447,7 @@ public class touch : MonoBehaviour
 						blobery.collider.enabled = false;
 						zoghal.collider.enabled = false;
 						limo.collider.enabled = false;
-						nan.collider.enabled = false;
+						nana.collider.enabled = false;
 						holo.collider.enabled = false;
 						morebox.collider.enabled = false;
 						if(firstdrag){
@@ -464,7 +464,7 @@ public class touch : MonoBehaviour
 						blobery.collider.enabled = false;
 						adams.collider.enabled = false;
 						limo.collider.enabled = false;
-						nan.collider.enabled = false;
+						nana.collider.enabled = false;
 						holo.collider.enabled = false;
 						morebox.collider.enabled = false;
 						if(firstdrag){
@@ -481,7 +481,7 @@ public class touch : MonoBehaviour
 						blobery.collider.enabled = false;
 						adams.collider.enabled = false;
 						zoghal.collider.enabled = false;
-						nan.collider.enabled = false;
+						nana.collider.enabled = false;
 						holo.collider.enabled = false;
 						morebox.collider.enabled = false;
 						if(firstdrag){
@@ -516,7 +516,7 @@ public class touch : MonoBehaviour
 						adams.collider.enabled = false;
 						zoghal.collider.enabled = false;
 						limo.collider.enabled = false;
-						nan.collider.enabled = false;
+						nana.collider.enabled = false;
 						morebox.collider.enabled = false;
 						if(firstdrag){
 						firstdrag = false;
@@ -750,7 +750,7 @@ public class touch : MonoBehaviour
 						adams.collider.enabled = true;
 						zoghal.collider.enabled = true;
 						limo.collider.enabled = true;
-						nan.collider.enabled = true;
+						nana.collider.enabled = true;
 						holo.collider.enabled = true;
 						morebox.collider.enabled = true;
 					havedrag = false;
