@@ -343,7 +343,7 @@ public class touch : MonoBehaviour
 							booltransformwithoutcostumer = true;
 							anim.SetBool("tosefaresh" , false);
 							transformwithoutcostumer = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
-							if(transformwithoutcostumer.x < 5.800000){
+							if(transformwithoutcostumer.x < 5.8){
 								boolkitchenlocatin = true;
 							}else {flip = true;
 							boolkitchenlocatin = false;}
@@ -369,12 +369,11 @@ public class touch : MonoBehaviour
 						var ray2 = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
 					
 						// Reuses the z from the last Began touch. That z came from
-						// WorldToScreenPoint of a screen position, so it is only a depth seed. The
-						// next line overwrites z with -9.5 to keep the dragged item in front of
-						// the scene.
+						// WorldToScreenPoint of a screen position, so it is only a depth seed. newPos
+						// takes -9.5 for z in its place, to keep the dragged item in front of the
+						// scene.
 						Vector3 pos = new Vector3(Input.GetTouch(0).position.x, Input.GetTouch(0).position.y, screenpoint.z);
-           				 Vector3 newPos = Camera.main.ScreenToWorldPoint(pos);
-            newPos = new Vector3(Camera.main.ScreenToWorldPoint(pos).x, Camera.main.ScreenToWorldPoint(pos).y,-9.5f);
+           				 Vector3 newPos = new Vector3(Camera.main.ScreenToWorldPoint(pos).x, Camera.main.ScreenToWorldPoint(pos).y,-9.5f);
 			RaycastHit hit2;
 			if(Physics.Raycast(ray2,out hit2)){
 					if(Camera.main.transform.position.x < 1){
