@@ -11,7 +11,7 @@ public class reso : MonoBehaviour {
 		float targetaspect = 16f/9f;
 		
 		// determine the game window's current aspect ratio
-		float windowaspect = (float)Screen.width / (float)Screen.height;
+		float windowaspect = (float)Screen.width / Screen.height;
 		
 		// current viewport height should be scaled by this amount
 		float scaleheight = windowaspect / targetaspect;
