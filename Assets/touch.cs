@@ -854,8 +854,8 @@ public class touch : MonoBehaviour
 					haveacostumer = false;
 					costumerright = false;
 					}else{
- 						// Records when the order was taken. haveinstant is never set true in the
- 						// shown code, so the timed Destroy below does not run.
+ 						// Records when the order was taken. haveinstant is never set true, so the
+ 						// timed Destroy below does not run.
  						instanttime = Time.time;
 						chachedcostumer.GetComponent<costumerscript>().setorder();
 						haveacostumer = false;
